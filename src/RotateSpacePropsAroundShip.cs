@@ -44,7 +44,7 @@ namespace RotateSpacePropsAroundShip
             );
 
             Log = Logger;
-            harmony.PatchAll(typeof(RotateSpacePropsAroundShipPatch));
+            harmony.CreateClassProcessor(typeof(RotateSpacePropsAroundShipPatch)).Patch();
         }
     }
 
