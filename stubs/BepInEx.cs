@@ -28,7 +28,7 @@ namespace BepInEx.Configuration
     {
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription)
         {
-            string line = File.Exists(path) ? File.ReadLines(path).LastOrDefault(line => line.Split('=')[0].Trim() == key) : null;
+            string line = File.Exists(path) ? File.ReadLines(path).LastOrDefault(setting => setting.Split('=')[0].Trim() == key) : null;
             object value = line == null ? defaultValue : Convert.ChangeType(line.Split('=')[1].Trim(), typeof(T), CultureInfo.InvariantCulture);
             return new ConfigEntry<T> { Value = (T)configDescription.AcceptableValues.Clamp(value) };
         }
