@@ -82,19 +82,19 @@ namespace RotateSpacePropsAroundShip
                 return;
             }
 
-            Transform shipPanelTransform = __instance.elevatorTransform;
+            Transform elevatorTransform = __instance.elevatorTransform;
 
             // RotateAround takes degrees about world up through the pivot, so both position and
             // facing change; 90 turns a prop at +X of the pivot to -Z. The pivot is the elevator
             // transform's position, read once before both turns.
             spaceProps.transform.RotateAround(
-                shipPanelTransform.position,
+                elevatorTransform.position,
                 Vector3.up,
                 RotateSpacePropsAroundShip.configSpacePropsRotation.Value
             );
             // The sun turns independently of the props, so the two angles can differ.
             sun.transform.RotateAround(
-                shipPanelTransform.position,
+                elevatorTransform.position,
                 Vector3.up,
                 RotateSpacePropsAroundShip.configSunRotation.Value
             );
