@@ -21,7 +21,7 @@ namespace RotateSpacePropsAroundShip
 
         private void Awake()
         {
-            // Bound before PatchAll so the postfix never reads a null entry. Values are limited to
+            // Bound before patching so the postfix never reads a null entry. Values are limited to
             // 0-360 degrees; 0 leaves the scene unchanged.
             configSpacePropsRotation = Config.Bind(
                 "General",
